@@ -321,7 +321,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                         }
                         else
                         {
-                            aWB.Url = null;
+                            aWB.Url = new System.Uri("about:blank");
                         }
                     }
                     kryptonDockableNavigator1.SelectedPage = aPage;
@@ -333,7 +333,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                         if (e.Node.Text != "HELPER OUTPUT")
                         {
                             System.Windows.Forms.WebBrowser aWB = (System.Windows.Forms.WebBrowser)(aPage.Controls[0]);
-                            aWB.Url = null;
+                            aWB.Url = new System.Uri("about:blank");
                             aPage.Controls.Remove(aWB);
                             aWB.Dispose();
                         }
