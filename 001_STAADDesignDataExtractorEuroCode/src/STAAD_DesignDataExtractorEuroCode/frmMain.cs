@@ -134,7 +134,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                 ClientServObj.ClientInfo.SysName = System.Environment.MachineName;
                 ClientServObj.ClientInfo.UserName = System.Environment.UserName;
 
-                string url = "http://designservice.example/EuroCode.aspx";
+                string url = Environment.GetEnvironmentVariable("EUROCODE_SERVICE_URL") ?? "http://designservice.example/EuroCode.aspx";
 
                 EuroCodeTalvorixES.TServertoClinetClass ServToClientObj = GOtoGivenWebsite(url, ClientServObj);
 
