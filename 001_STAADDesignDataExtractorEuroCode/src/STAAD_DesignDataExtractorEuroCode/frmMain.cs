@@ -274,6 +274,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                         aFileString = GetHelpPath(aFileString);
                         if (aFileString != null)
                         {
+                            aRichTextBox.Text = "";
                             if (reportObj.InfrofromServer != null)
                             {
                                 aRichTextBox.Text = reportObj.InfrofromServer + "\n\n\n";
