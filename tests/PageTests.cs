@@ -40,7 +40,7 @@ namespace Tests
                 Assert.Equal(3, Ui.Pages(main).Count);
 
                 tree.SelectedNode = tree.Nodes[2];
-                Assert.Equal("COLUMN Ast Summary", Ui.Field<ComponentFactory.Krypton.Docking.KryptonDockableNavigator>(main, "kryptonDockableNavigator1").SelectedPage.UniqueName);
+                Assert.Equal("COLUMN Ast Summary", Ui.Navigator(main).SelectedPage.UniqueName);
             });
         }
 

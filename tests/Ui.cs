@@ -60,9 +60,14 @@ namespace Tests
             return Field<TreeView>(aMain, "kryptonTreeView1");
         }
 
+        public static ComponentFactory.Krypton.Docking.KryptonDockableNavigator Navigator(frmMain aMain)
+        {
+            return Field<ComponentFactory.Krypton.Docking.KryptonDockableNavigator>(aMain, "kryptonDockableNavigator1");
+        }
+
         public static List<KryptonPage> Pages(frmMain aMain)
         {
-            return Field<ComponentFactory.Krypton.Docking.KryptonDockableNavigator>(aMain, "kryptonDockableNavigator1").Pages.ToList();
+            return Navigator(aMain).Pages.ToList();
         }
 
         /// <summary>Clicks "Read STAAD data", picks aFile in the file dialog and answers each message with OK;
