@@ -41,6 +41,27 @@ namespace Tests
                 // Selected again, the helper page shows the list once.
                 Ui.Tree(main).SelectedNode = Ui.Tree(main).Nodes[4];
                 Assert.Equal("13", Ui.Pages(main)[4].Controls[0].Text.Trim());
+
+                // Each read releases its connection, so reading again and again still reaches the service.
+                for (int i = 0; i < 3; i++)
+                {
+                    Assert.Contains("Beams: 2\nColumns: 1", Assert.Single(Ui.ReadStaadData(main, input)));
+                }
+            });
+        }
+
+        [Fact]
+        public void FileWithoutBeamsGetsNoHelperListAndStillSucceeds()
+        {
+            string input = InputFile("columns.anl", " COLUMN NO. 5\n  AREA = 1608.50 mm2\n  NEd = 1250.00 kN\n");
+            Ui.Run(main =>
+            {
+                Assert.Contains("Beams: 0\nColumns: 1", Assert.Single(Ui.ReadStaadData(main, input)));
+                Assert.Equal(4, Ui.Pages(main).Count);
+                Assert.Equal(Path.ChangeExtension(input, null) + "_ColumnAst.htm", Ui.Pages(main)[2].ToolTipBody);
+
+                Ui.Tree(main).Nodes[4].Checked = true;
+                Assert.Equal("", Ui.Pages(main)[4].Controls[0].Text);
             });
         }
 

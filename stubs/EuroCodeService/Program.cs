@@ -106,8 +106,12 @@ namespace EuroCodeService
                 return reply;
             }
 
-            reply.Track2RetFileName = name + "_Track2.txt";
-            reply.Track2Missing = Encoding.UTF8.GetBytes(string.Concat(noTrack2.Select(b => b.Number + Environment.NewLine)));
+            if (beams.Count > 0)
+            {
+                // The helper list of beams without TRACK 2 output is sent only for a file with beams.
+                reply.Track2RetFileName = name + "_Track2.txt";
+                reply.Track2Missing = Encoding.UTF8.GetBytes(string.Concat(noTrack2.Select(b => b.Number + Environment.NewLine)));
+            }
             if (beams.Count > 0 && noTrack2.Count == beams.Count)
             {
                 reply.IsError = true;

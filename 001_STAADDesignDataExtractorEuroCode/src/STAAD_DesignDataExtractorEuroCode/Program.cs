@@ -16,6 +16,10 @@ namespace STAAD_DesignDataExtractorEuroCode
 
         public bool Showhelper()
         {
+            if (string.IsNullOrEmpty(MissingTrack2BeamsReport))
+            {
+                return false;   // the service sent no helper list
+            }
             return System.IO.File.ReadAllBytes(MissingTrack2BeamsReport).Length == 0 ? false : true;
         }
 

@@ -92,30 +92,53 @@ namespace STAAD_DesignDataExtractorEuroCode
             try
             {
                 UpdateProcess("Processing..");
-                Stream sendStream = req.GetRequestStream();
-                GZipStream zipSendStream = new GZipStream(sendStream, CompressionMode.Compress);
-                BinaryFormatter formatter = new BinaryFormatter();
-                formatter.Serialize(zipSendStream, aSentObj);
-                zipSendStream.Close();
-                sendStream.Close();
+                using (Stream sendStream = req.GetRequestStream())
+                using (GZipStream zipSendStream = new GZipStream(sendStream, CompressionMode.Compress))
+                {
+                    BinaryFormatter formatter = new BinaryFormatter();
+                    formatter.Serialize(zipSendStream, aSentObj);
+                    zipSendStream.Close();
+                    sendStream.Close();
+                }
             }
             catch (Exception ex)
             {
                 MessageBox.Show(ex.Message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+                throw;
             }
-            HttpWebResponse webResponse = (HttpWebResponse)req.GetResponse();
-
-            UpdateProcess("Processing Responce..");
-            using (Stream stream = GetStreamForResponse(webResponse, 1000000))
+            using (HttpWebResponse webResponse = (HttpWebResponse)req.GetResponse())
             {
-                UpdateProcess("Processing Outputs...");
-                return (EuroCodeTalvorixES.TServertoClinetClass)new BinaryFormatter().Deserialize(stream);
+                UpdateProcess("Processing Responce..");
+                using (Stream stream = GetStreamForResponse(webResponse, 1000000))
+                {
+                    UpdateProcess("Processing Outputs...");
+                    return (EuroCodeTalvorixES.TServertoClinetClass)new BinaryFormatter { Binder = new TReplyBinder() }.Deserialize(stream);
+                }
             }
+        }
+
+        // The reply may hold the reply class alone: any other type named in it is refused, not built.
+        private sealed class TReplyBinder : System.Runtime.Serialization.SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                if (typeName != typeof(EuroCodeTalvorixES.TServertoClinetClass).FullName)
+                {
+                    throw new System.Runtime.Serialization.SerializationException("The reply holds an unexpected type: " + typeName);
+                }
+                return typeof(EuroCodeTalvorixES.TServertoClinetClass);
+            }
+        }
+
+        // A report file that the service names is written in the folder of the input file, under its own name.
+        private static string KeptBeside(string aInputFile, string aFileName)
+        {
+            return aFileName == "" ? "" : Path.Combine(Path.GetDirectoryName(aInputFile), Path.GetFileName(aFileName));
         }
 
         private static Stream GetStreamForResponse(HttpWebResponse webResponse, int readTimeOut)
         {
-            Stream stream = new GZipStream(webResponse.GetResponseStream(), CompressionMode.Decompress, true);
+            Stream stream = new GZipStream(webResponse.GetResponseStream(), CompressionMode.Decompress);
             return stream;
         }
 
@@ -127,6 +150,7 @@ namespace STAAD_DesignDataExtractorEuroCode
 
                 EuroCodeTalvorixES.TClienttoServeClass ClientServObj = new EuroCodeTalvorixES.TClienttoServeClass();
                 ClientServObj.InputData = objStreamReader.ReadToEnd().ToCharArray();
+                objStreamReader.Close();
                 ClientServObj.InputFileName = fname;
                 ClientServObj.ClientInfo.FingerPrint = TSecurityClass.FingerPrint;
                 ClientServObj.ClientInfo.FingerPrint_old = TSecurityClass.FingerPrintOld;
@@ -139,6 +163,11 @@ namespace STAAD_DesignDataExtractorEuroCode
                 EuroCodeTalvorixES.TServertoClinetClass ServToClientObj = GOtoGivenWebsite(url, ClientServObj);
 
                 ServToClientObj.Responce = ServToClientObj.Responce.Replace("^", "\n");
+                ServToClientObj.BeamAstRetFileName = KeptBeside(fname, ServToClientObj.BeamAstRetFileName);
+                ServToClientObj.BeamForcesRetFileName = KeptBeside(fname, ServToClientObj.BeamForcesRetFileName);
+                ServToClientObj.ColumnAstRetFileName = KeptBeside(fname, ServToClientObj.ColumnAstRetFileName);
+                ServToClientObj.ColumnForcesRetFileName = KeptBeside(fname, ServToClientObj.ColumnForcesRetFileName);
+                ServToClientObj.Track2RetFileName = KeptBeside(fname, ServToClientObj.Track2RetFileName);
 
                 if (ServToClientObj.IsError == true)
                 {
@@ -168,7 +197,10 @@ namespace STAAD_DesignDataExtractorEuroCode
                     File.WriteAllBytes(ServToClientObj.BeamForcesRetFileName, ServToClientObj.BeamForce);
                     File.WriteAllBytes(ServToClientObj.ColumnAstRetFileName, ServToClientObj.ColumnAst);
                     File.WriteAllBytes(ServToClientObj.ColumnForcesRetFileName, ServToClientObj.ColumnForce);
-                    File.WriteAllBytes(ServToClientObj.Track2RetFileName, ServToClientObj.Track2Missing);
+                    if (ServToClientObj.Track2RetFileName != "")
+                    {
+                        File.WriteAllBytes(ServToClientObj.Track2RetFileName, ServToClientObj.Track2Missing);
+                    }
                 }
                 catch(Exception ex)
                 {
@@ -203,7 +235,7 @@ namespace STAAD_DesignDataExtractorEuroCode
 
         private string GetHelpPath(string HelpFile)
         {
-            if (HelpFile == null)
+            if (string.IsNullOrEmpty(HelpFile))
             {
                 return null;
             }
@@ -285,7 +317,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                             aRichTextBox.Text += System.IO.File.ReadAllText(aFileString);
                             aPage.ToolTipBody = aFileString;
                             aPage.ToolTipTitle = Application.ProductName; //Report Page
-                            aRichTextBox.Select(1, aInt);
+                            aRichTextBox.Select(0, aInt);
                         }
                     }
                     else
