@@ -111,12 +111,12 @@ namespace EuroCodeService
                 // The helper list of beams without TRACK 2 output is sent only for a file with beams.
                 reply.Track2RetFileName = name + "_Track2.txt";
                 reply.Track2Missing = Encoding.UTF8.GetBytes(string.Concat(noTrack2.Select(b => b.Number + Environment.NewLine)));
-            }
-            if (beams.Count > 0 && noTrack2.Count == beams.Count)
-            {
-                reply.IsError = true;
-                reply.Responce = "No beam forces were found.^Run the design with TRACK 2 output for these beams:";
-                return reply;
+                if (noTrack2.Count == beams.Count)
+                {
+                    reply.IsError = true;
+                    reply.Responce = "No beam forces were found.^Run the design with TRACK 2 output for these beams:";
+                    return reply;
+                }
             }
 
             reply.BeamAstRetFileName = name + "_BeamAst.htm";
