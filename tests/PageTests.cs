@@ -50,11 +50,11 @@ namespace Tests
             TEuroReportObj reports = new TEuroReportObj
             {
                 BeamAstSummaryReport = "ba", BeamForcesSummaryReport = "bf", ColumnAstReport = "ca",
-                ColumnForcesReport = "cf", MissingTrack2BeamsReport = "t2", InfrofromServer = "info"
+                ColumnForcesReport = "cf", MissingTrack2BeamsReport = "t2", InfoFromServer = "info"
             };
             Assert.Equal(new[] { "ba", "bf", "ca", "cf", "t2", "info", TEuroReportObj.HelpColumnForcesReport, null },
                 new[] { "BEAMAST", "beamforce", "COLUMNAST", "COLUMNFORCE", "BEAMTRACK", "INFO", "COLUMNFORCEHELP", "Node0" }
-                    .Select(reports.GetRequiredOutputFIlename));
+                    .Select(reports.GetRequiredOutputFileName));
         }
 
         [Fact]

@@ -12,7 +12,7 @@ namespace STAAD_DesignDataExtractorEuroCode
         public string SortedBeamsReport;
         public string SortedColumnReport;
         public string MissingTrack2BeamsReport;
-        public string InfrofromServer;
+        public string InfoFromServer;
 
         public bool Showhelper()
         {
@@ -23,7 +23,7 @@ namespace STAAD_DesignDataExtractorEuroCode
             return System.IO.File.ReadAllBytes(MissingTrack2BeamsReport).Length == 0 ? false : true;
         }
 
-        public string GetRequiredOutputFIlename(string aSelectedString)
+        public string GetRequiredOutputFileName(string aSelectedString)
         {
             switch (aSelectedString.ToUpper())
             {
@@ -62,7 +62,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                     return HelpColumnForcesReport;
 
                 case "INFO":
-                    return InfrofromServer;
+                    return InfoFromServer;
 
                 default:
                     return null;

@@ -78,7 +78,7 @@ namespace STAAD_DesignDataExtractorEuroCode
         {
         }
 
-        public EuroCodeTalvorixES.TServertoClinetClass GOtoGivenWebsite
+        public EuroCodeTalvorixES.TServertoClinetClass GoToGivenWebsite
                     (string url, EuroCodeTalvorixES.TClienttoServeClass aSentObj)
         {
             UpdateProcess("Initializing the WebRequest..");
@@ -160,7 +160,7 @@ namespace STAAD_DesignDataExtractorEuroCode
 
                 string url = Environment.GetEnvironmentVariable("EUROCODE_SERVICE_URL") ?? "http://designservice.example/EuroCode.aspx";
 
-                EuroCodeTalvorixES.TServertoClinetClass ServToClientObj = GOtoGivenWebsite(url, ClientServObj);
+                EuroCodeTalvorixES.TServertoClinetClass ServToClientObj = GoToGivenWebsite(url, ClientServObj);
 
                 ServToClientObj.Responce = ServToClientObj.Responce.Replace("^", "\n");
                 ServToClientObj.BeamAstRetFileName = KeptBeside(fname, ServToClientObj.BeamAstRetFileName);
@@ -176,7 +176,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                     aMsgInfo.ShowDialog();
 
 
-                    reportObj.InfrofromServer = ServToClientObj.Responce;
+                    reportObj.InfoFromServer = ServToClientObj.Responce;
                     if (ServToClientObj.Track2RetFileName != "")
                     {
                         File.WriteAllBytes(ServToClientObj.Track2RetFileName, ServToClientObj.Track2Missing);
@@ -301,23 +301,23 @@ namespace STAAD_DesignDataExtractorEuroCode
                             aRichTextBox = (System.Windows.Forms.RichTextBox)(aPage.Controls[0]);
                         }
 
-                        string aFileString = reportObj.GetRequiredOutputFIlename(e.Node.Name);
+                        string aFileString = reportObj.GetRequiredOutputFileName(e.Node.Name);
 
                         aFileString = GetHelpPath(aFileString);
                         if (aFileString != null)
                         {
                             aRichTextBox.Text = "";
-                            if (reportObj.InfrofromServer != null)
+                            if (reportObj.InfoFromServer != null)
                             {
-                                aRichTextBox.Text = reportObj.InfrofromServer + "\n\n\n";
+                                aRichTextBox.Text = reportObj.InfoFromServer + "\n\n\n";
                             }
 
-                            int aInt = aRichTextBox.Text.Length;
+                            int aInfoLength = aRichTextBox.Text.Length;
 
                             aRichTextBox.Text += System.IO.File.ReadAllText(aFileString);
                             aPage.ToolTipBody = aFileString;
                             aPage.ToolTipTitle = Application.ProductName; //Report Page
-                            aRichTextBox.Select(0, aInt);
+                            aRichTextBox.Select(0, aInfoLength);
                         }
                     }
                     else
@@ -342,7 +342,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                             aWB = (System.Windows.Forms.WebBrowser)(aPage.Controls[0]);
                         }
 
-                        string aFileString = reportObj.GetRequiredOutputFIlename(e.Node.Name);
+                        string aFileString = reportObj.GetRequiredOutputFileName(e.Node.Name);
 
 
                         aFileString = GetHelpPath(aFileString);
@@ -385,7 +385,7 @@ namespace STAAD_DesignDataExtractorEuroCode
 
         }
 
-        private void Form2_Load(object sender, EventArgs e)
+        private void frmMain_Load(object sender, EventArgs e)
         {
             kryptonTreeView1.Nodes[0].Checked = true;  //beamast
             kryptonTreeView1.Nodes[1].Checked = true;//beamforces
