@@ -20,7 +20,7 @@ namespace STAAD_DesignDataExtractorEuroCode
             {
                 return false;   // the service sent no helper list
             }
-            return System.IO.File.ReadAllBytes(MissingTrack2BeamsReport).Length == 0 ? false : true;
+            return System.IO.File.ReadAllBytes(MissingTrack2BeamsReport).Length != 0;
         }
 
         public string GetRequiredOutputFileName(string aSelectedString)

@@ -10,7 +10,6 @@ using System.Net;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
 using System.Windows.Forms;
-using STAAD_DesignDataExtractorEuroCode;
 using TalvoRix.Authorization.Security;
 
 namespace STAAD_DesignDataExtractorEuroCode
@@ -138,8 +137,7 @@ namespace STAAD_DesignDataExtractorEuroCode
 
         private static Stream GetStreamForResponse(HttpWebResponse webResponse, int readTimeOut)
         {
-            Stream stream = new GZipStream(webResponse.GetResponseStream(), CompressionMode.Decompress);
-            return stream;
+            return new GZipStream(webResponse.GetResponseStream(), CompressionMode.Decompress);
         }
 
         private bool ProcessWebRequest(string fname)
@@ -169,7 +167,7 @@ namespace STAAD_DesignDataExtractorEuroCode
                 ServToClientObj.ColumnForcesRetFileName = KeptBeside(fname, ServToClientObj.ColumnForcesRetFileName);
                 ServToClientObj.Track2RetFileName = KeptBeside(fname, ServToClientObj.Track2RetFileName);
 
-                if (ServToClientObj.IsError == true)
+                if (ServToClientObj.IsError)
                 {
                     TalvorixES.Introduction.frmMsgInfo aMsgInfo =
                         new TalvorixES.Introduction.frmMsgInfo(false, ServToClientObj.Responce);
@@ -376,9 +374,9 @@ namespace STAAD_DesignDataExtractorEuroCode
             }
             else
             {
-                foreach (var item in e.Node.Nodes)
+                foreach (TreeNode item in e.Node.Nodes)
                 {
-                    (((TreeNode)item)).Checked = e.Node.Checked;
+                    item.Checked = e.Node.Checked;
 
                 }
             }
