@@ -96,8 +96,6 @@ namespace STAAD_DesignDataExtractorEuroCode
                 {
                     BinaryFormatter formatter = new BinaryFormatter();
                     formatter.Serialize(zipSendStream, aSentObj);
-                    zipSendStream.Close();
-                    sendStream.Close();
                 }
             }
             catch (Exception ex)
